@@ -19,8 +19,7 @@ namespace HereCut_Cloud_App
 
         public static void Main()
         {
-            Start();
-            Console.WriteLine("Listening on " + ConfigurationManager.AppSettings["BaseAddress"]);
+            Console.WriteLine("Listening on " + Start().BaseAddresses[0]);
             Thread.Sleep(Timeout.Infinite);
         }
     }
