@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.ServiceModel;
 
 namespace HereCut_Cloud_App
@@ -28,8 +29,9 @@ namespace HereCut_Cloud_App
                 List<Barber> barber_list = objHereCut_DBEntities.Barbers.ToList();
                 foreach(Barber b in barber_list)
                 {
-                    if(b.username.Equals(username_str1) && b.password.Equals(password_str1))
+                    if(b.username.Equals(username_str1) && VerifyPassword(password_str1, b.password))
                     {
+                        b.password = null;
                         return b;
                     }
                 }
@@ -46,7 +48,7 @@ namespace HereCut_Cloud_App
                 barber.cellno = barber_dto.CellNo;
                 barber.register_date = DateTime.Now;
                 barber.username = barber_dto.UserName;
-                barber.password = barber_dto.Password;
+                barber.password = HashPassword(barber_dto.Password);
                 barber.staffcount = barber_dto.StaffCount;
                 barber.barber_experience = barber_dto.BarberExperience;
                 barber.curr_loc_longitude = "23x";
@@ -91,8 +93,9 @@ namespace HereCut_Cloud_App
                 List<Customer> customer_list = objHereCut_DBEntities.Customers.ToList();
                 foreach (Customer c in customer_list)
                 {
-                    if (c.username.Equals(username_str1) && c.password.Equals(password_str1))
+                    if (c.username.Equals(username_str1) && VerifyPassword(password_str1, c.password))
                     {
+                        c.password = null;
                         return c;
                     }
                 }
@@ -113,7 +116,7 @@ namespace HereCut_Cloud_App
                 customer.province = customer_dto.Province;
                 customer.country = customer_dto.Country;
                 customer.username = customer_dto.Username;
-                customer.password = customer_dto.Password;
+                customer.password = HashPassword(customer_dto.Password);
                 customer.register_date = DateTime.Now;
                 customer.last_login = DateTime.Now;
                 customer.total_no_of_logins = 1;
@@ -122,6 +125,7 @@ namespace HereCut_Cloud_App
 
                 objHereCut_DBEntities4.Customers.Add(customer);
                 objHereCut_DBEntities4.SaveChanges();
+                customer.password = null;
 
                 return customer;
             }
@@ -142,7 +146,7 @@ namespace HereCut_Cloud_App
                 customer.province = Province;
                 customer.country = Country;
                 customer.username = Username;
-                customer.password = Password;
+                customer.password = HashPassword(Password);
                 customer.register_date = DateTime.Now;
                 customer.last_login = DateTime.Now;
                 customer.total_no_of_logins = 1;
@@ -151,6 +155,7 @@ namespace HereCut_Cloud_App
 
                 objHereCut_DBEntities.Customers.Add(customer);
                 objHereCut_DBEntities.SaveChanges();
+                customer.password = null;
 
                 return customer;
             }
@@ -274,7 +279,7 @@ namespace HereCut_Cloud_App
                 {
                     rating.c4 += 1;
                 }
-                else 
+                else if (barber_rating_int == 5)
                 {
                     rating.c5 += 1;
                 }
@@ -376,17 +381,18 @@ namespace HereCut_Cloud_App
             {    
                 HereCut_DatabaseEntities4 objHereCut_DBEntities = new HereCut_DatabaseEntities4();
                 List<Barber> barber_list = objHereCut_DBEntities.Barbers.ToList();
-                Barber barber = new Barber();
+                Barber barber = null;
 
                 foreach (Barber b in barber_list)
                 {
-                    if(b.username.Equals(barber_dto.UserName) && b.password.Equals(barber_dto.Password))
+                    if(b.username.Equals(barber_dto.UserName) && VerifyPassword(barber_dto.Password, b.password))
                     {
+                      barber = b;
                       b.name=barber_dto.Name;
                       b.cnic=barber_dto.Cnic;  
                       b.cellno=barber_dto.CellNo;
                       b.username=barber_dto.UserName;
-                      b.password=barber_dto.Password;
+                      b.password=HashPassword(barber_dto.Password);
                       b.staffcount=barber_dto.StaffCount;
                       b.barber_experience=barber_dto.BarberExperience;
                       b.curr_loc_longitude = "23x";
@@ -404,7 +410,10 @@ namespace HereCut_Cloud_App
                     objHereCut_DBEntities.SaveChanges();                
                     }
                 }
-                
+                if (barber == null)
+                {
+                    return null;
+                }
                     return barber_dto;
             }
 
@@ -412,13 +421,17 @@ namespace HereCut_Cloud_App
             {
                 HereCut_DatabaseEntities4 objHereCut_DBEntities = new HereCut_DatabaseEntities4();
                 List<Customer> customer_list = objHereCut_DBEntities.Customers.ToList();
-                Customer customer_to_edit = new Customer();
+                Customer customer_to_edit = null;
                 foreach (Customer c in customer_list)
                 {
-                    if (c.username.Equals(customer_dto.Username) && c.password.Equals(customer_dto.Password))
+                    if (c.username.Equals(customer_dto.Username) && VerifyPassword(customer_dto.Password, c.password))
                     {
                         customer_to_edit = c;
                     }
+                }
+                if (customer_to_edit == null)
+                {
+                    return null;
                 }
                 customer_to_edit.name = customer_dto.Name;
                 customer_to_edit.cnic = customer_dto.Cnic;
@@ -429,7 +442,7 @@ namespace HereCut_Cloud_App
                 customer_to_edit.province = customer_dto.Province;
                 customer_to_edit.country = customer_dto.Country;
                 customer_to_edit.username = customer_dto.Username;
-                customer_to_edit.password = customer_dto.Password;
+                customer_to_edit.password = HashPassword(customer_dto.Password);
                 customer_to_edit.curr_loc_latitude = "23x";
                 customer_to_edit.curr_loc_longitude = "32y";
                 objHereCut_DBEntities.SaveChanges();
@@ -490,8 +503,11 @@ namespace HereCut_Cloud_App
                     int barber_id_int = Convert.ToInt32(barber_id);
                     HereCut_DatabaseEntities4 objHereCut_DBEntities = new HereCut_DatabaseEntities4();
                     Barber barber = objHereCut_DBEntities.Barbers.Find(barber_id_int);
-                    barber.username = null;
-                    barber.password = null;                                          
+                    if (barber != null)
+                    {
+                        barber.username = null;
+                        barber.password = null;
+                    }
                     return barber;
             }
             public Customer ShowCustomerInfobyCustomerID(string customer_id)
@@ -499,8 +515,11 @@ namespace HereCut_Cloud_App
                 int customer_id_int = Convert.ToInt32(customer_id);
                 HereCut_DatabaseEntities4 objHereCut_DBEntities = new HereCut_DatabaseEntities4();
                 Customer customer = objHereCut_DBEntities.Customers.Find(customer_id_int);
-                customer.username = null;
-                customer.password = null;
+                if (customer != null)
+                {
+                    customer.username = null;
+                    customer.password = null;
+                }
                 return customer;
             }
 
@@ -667,6 +686,24 @@ namespace HereCut_Cloud_App
             {
                 return "Hello World!";
             }    
+
+            //passwords are stored as a salted PBKDF2 hash: "salt:hash", both in Base64
+            private static string HashPassword(string password)
+            {
+                using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, 16, 10000, HashAlgorithmName.SHA256))
+                {
+                    return Convert.ToBase64String(pbkdf2.Salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+                }
+            }
+
+            private static bool VerifyPassword(string password, string stored_hash)
+            {
+                string[] salt_and_hash = stored_hash.Split(':');
+                using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, Convert.FromBase64String(salt_and_hash[0]), 10000, HashAlgorithmName.SHA256))
+                {
+                    return Convert.ToBase64String(pbkdf2.GetBytes(32)).Equals(salt_and_hash[1]);
+                }
+            }
     }
     public class WhoPingMeDTO
     {

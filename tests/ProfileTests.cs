@@ -28,7 +28,10 @@ namespace HereCut_Cloud_App.Tests
         {
             int id = Service.RegisterBarber("logsin");
 
-            Assert.Equal(id, Service.Get<Barber>("/authenticatebarber/logsin/pw").id);
+            Barber barber = Service.Get<Barber>("/authenticatebarber/logsin/pw");
+            Assert.Equal(id, barber.id);
+            Assert.Null(barber.password);
+            Assert.NotEqual("pw", Service.Sql("SELECT password FROM barbers WHERE id = @p0", id));
             Assert.Null(Service.Get<Barber>("/authenticatebarber/logsin/wrong"));
         }
 
@@ -74,7 +77,10 @@ namespace HereCut_Cloud_App.Tests
         {
             int id = Service.RegisterCustomer("custlogin").id;
 
-            Assert.Equal(id, Service.Get<Customer>("/AuthenticateCustomer/custlogin/pw").id);
+            Customer customer = Service.Get<Customer>("/AuthenticateCustomer/custlogin/pw");
+            Assert.Equal(id, customer.id);
+            Assert.Null(customer.password);
+            Assert.NotEqual("pw", Service.Sql("SELECT password FROM customers WHERE id = @p0", id));
             Assert.Null(Service.Get<Customer>("/AuthenticateCustomer/custlogin/wrong"));
         }
 
