@@ -126,7 +126,7 @@ namespace HereCut_Cloud_App
 
         [OperationContract]
         [WebInvoke(UriTemplate = "/StorePic", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
-        void StorePic(PictureDTOcs StorePic_dto);
+        void StorePic(PictureDTO StorePic_dto);
 
         [OperationContract]
         [WebInvoke(UriTemplate = "/PingAllBarbers", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]

@@ -539,7 +539,7 @@ namespace HereCut_Cloud_App
                     return joblist;
             }
 
-            public void StorePic(PictureDTOcs StorePic_dto)
+            public void StorePic(PictureDTO StorePic_dto)
             {
                 HereCut_DatabaseEntities5 objHereCut_DBEntities = new HereCut_DatabaseEntities5();
                 Picture pic1 = objHereCut_DBEntities.Pictures.Find(StorePic_dto.id);

@@ -103,7 +103,7 @@ namespace HereCut_Cloud_App.Tests
         {
             int barber = Service.RegisterBarber("pictured");
 
-            Service.Post<string>("/StorePic", new PictureDTOcs { img = new byte[] { 1, 2, 3, 255 }, id = barber });
+            Service.Post<string>("/StorePic", new PictureDTO { img = new byte[] { 1, 2, 3, 255 }, id = barber });
 
             Assert.Equal(new byte[] { 1, 2, 3, 255 }, Service.Sql("SELECT image FROM pictures WHERE id = @p0", barber));
         }
