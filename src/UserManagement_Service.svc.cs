@@ -204,7 +204,7 @@ namespace HereCut_Cloud_App
         public List<CustomerDTO> RequestedCustomer(int[] array_of_customer_id)
         {
             HereCut_DatabaseEntities3 objHereCut_DBEntities = new HereCut_DatabaseEntities3();
-            List<CustomerDTO> list_of_barber_service = new List<CustomerDTO>();
+            List<CustomerDTO> list_of_customers = new List<CustomerDTO>();
 
             for (int i = 0; i < array_of_customer_id.Length; i++)
             {
@@ -220,9 +220,9 @@ namespace HereCut_Cloud_App
                 customer_to_send.Country = customer.country;
                 customer_to_send.Username = null;
                 customer_to_send.Username = null;
-                list_of_barber_service.Add(customer_to_send);
+                list_of_customers.Add(customer_to_send);
             }
-            return list_of_barber_service;
+            return list_of_customers;
         }
 
         public JobDTO UpdateStatus(JobDTO job_dto)
@@ -240,9 +240,9 @@ namespace HereCut_Cloud_App
             public List<BarberServiceDTO> AllBarberServiceInfo()
             {
                 HereCut_DatabaseEntities3 objHereCut_DBEntities = new HereCut_DatabaseEntities3();
-                List<BarberService> barber_list = objHereCut_DBEntities.BarberServices.ToList();
+                List<BarberService> service_list = objHereCut_DBEntities.BarberServices.ToList();
                 List<BarberServiceDTO> barber_services_list = new List<BarberServiceDTO>();
-                 foreach (BarberService b in barber_list)
+                 foreach (BarberService b in service_list)
                 {
                     BarberServiceDTO barber_services_to_send = new BarberServiceDTO();                   
                     barber_services_to_send.service_id = b.id;
@@ -477,9 +477,9 @@ namespace HereCut_Cloud_App
             {
                 int barber_id_int = Convert.ToInt32(barber_id);
                 HereCut_DatabaseEntities4 objHereCut_DBEntities = new HereCut_DatabaseEntities4();
-                List<BarberService> barber_list = objHereCut_DBEntities.BarberServices.ToList();
+                List<BarberService> service_list = objHereCut_DBEntities.BarberServices.ToList();
                 List<BarberService> barber_service_list = new List<BarberService>();
-                foreach(BarberService b in barber_list)
+                foreach(BarberService b in service_list)
                 {
                     if (b.barber_id.Equals(barber_id_int))
                     {
@@ -542,8 +542,8 @@ namespace HereCut_Cloud_App
             public void StorePic(PictureDTO StorePic_dto)
             {
                 HereCut_DatabaseEntities5 objHereCut_DBEntities = new HereCut_DatabaseEntities5();
-                Picture pic1 = objHereCut_DBEntities.Pictures.Find(StorePic_dto.id);
-                pic1.image = StorePic_dto.img; 
+                Picture picture = objHereCut_DBEntities.Pictures.Find(StorePic_dto.id);
+                picture.image = StorePic_dto.img; 
                 objHereCut_DBEntities.SaveChanges();
             }
             //push start
@@ -622,19 +622,19 @@ namespace HereCut_Cloud_App
             {
                 int customer_id_int = Convert.ToInt32(customer_id);
                 HereCut_DatabaseEntities8 objHereCut_DBEntities = new HereCut_DatabaseEntities8();
-                List<PingJob> pingsbarber = objHereCut_DBEntities.PingJobs.ToList(); 
-                List<PingJob> barberpings = new List<PingJob>();
-                foreach(PingJob pBarber in pingsbarber)
+                List<PingJob> pings = objHereCut_DBEntities.PingJobs.ToList(); 
+                List<PingJob> answered_pings = new List<PingJob>();
+                foreach(PingJob ping in pings)
                 {
-                    if(pBarber.customer_id.Equals(customer_id_int))
+                    if(ping.customer_id.Equals(customer_id_int))
                     {
-                        if (!(pBarber.rate.Equals(null)))
+                        if (!(ping.rate.Equals(null)))
                         {
-                            barberpings.Add(pBarber);
+                            answered_pings.Add(ping);
                         }
                     }
                 }
-                return barberpings;
+                return answered_pings;
             }
 
             public void ApproveTheBid(string pingJob_id)
